@@ -1,0 +1,147 @@
+namespace ColorRestorer_implementation______
+{
+    public class ChannelRangeFinder
+    {
+        public ushort[] arrRed;
+        public double Threshold;
+        public ushort newMinR;
+        public ushort newMaxR;
+        public ushort[] arrGreen;
+        public ushort newMinG;
+        public ushort newMaxG;
+        public ushort[] arrBlue;
+        public ushort newMinB;
+        public ushort newMaxB;
+        public void Initialize()
+        {
+        }
+        public ChannelRangeFinder() => Initialize();
+        /// <summary>
+        /// Scans levels 0 to 255 upward and stops at the first level where the running total of red
+        /// counts reaches Threshold. arrRed needs at least 256 entries. For example, with counts 4,
+        /// 3, 5 and Threshold 10, the totals are 4, 7, 12, so newMinR becomes 2. If the total never
+        /// reaches Threshold, newMinR keeps its earlier value.
+        /// </summary>
+        public void FindMinRed()
+        {
+            // The total is a ulong, so 256 ushort counts cannot overflow it.
+            ulong z1 = 0;
+            for (int i = 0; i <= 255;i++)
+            {
+                z1 += arrRed[i];
+                if (z1 >= Threshold) 
+                {
+                    newMinR = (ushort)i;
+                    break;
+                }
+            }
+        }
+        public void ResetMinRed()
+        {
+            ulong z2 = 0;
+        }
+        /// <summary>
+        /// Mirrors FindMinRed but scans from 255 down, so it finds the brightest level whose tail
+        /// count reaches Threshold.
+        /// </summary>
+        public void FindMaxRed()
+        {
+            ulong z3 = 0;
+            int i = 255;
+            while (i >= 0) 
+            {
+                z3 += arrRed[i];
+                if (z3 >= Threshold)
+                {
+                    newMaxR = (ushort)i;
+                    break;
+                }
+                i--;
+            }
+        }
+        public void ResetMaxRed()
+        {
+            ulong z4 = 0;
+        }
+        /// <summary>
+        /// Uses the same rule as FindMinRed, applied to arrGreen.
+        /// </summary>
+        public void FindMinGreen()
+        {
+            ulong z5 = 0;
+            for (int i = 0; i <= 255;i++)
+            {
+                z5 += arrGreen[i];
+                if (z5 >= Threshold) 
+                {
+                    newMinG = (ushort)i;
+                    break;
+                }
+            }
+        }
+        public void ResetMinGreen()
+        {
+            ulong z6 = 0;
+        }
+        /// <summary>
+        /// Uses the same downward scan as FindMaxRed, applied to arrGreen.
+        /// </summary>
+        public void FindMaxGreen()
+        {
+            ulong z7 = 0;
+            int i = 255;
+            while (i >= 0) 
+            {
+                z7 += arrGreen[i];
+                if (z7 >= Threshold)
+                {
+                    newMaxG = (ushort)i;
+                    break;
+                }
+                i--;
+            }
+        }
+        public void ResetMaxGreen()
+        {
+            ulong z8 = 0;
+        }
+        /// <summary>
+        /// Uses the same rule as FindMinRed, applied to arrBlue.
+        /// </summary>
+        public void FindMinBlue()
+        {
+            ulong z9 = 0;
+            for (int i = 0; i <= 255;i++)
+            {
+                z9 += arrBlue[i];
+                if (z9 >= Threshold) 
+                {
+                    newMinB = (ushort)i;
+                    break;
+                }
+            }
+        }
+        public void ResetMinBlue()
+        {
+            ulong z10 = 0;
+        }
+        /// <summary>
+        /// Uses the same downward scan as FindMaxRed, applied to arrBlue.
+        /// </summary>
+        public void FindMaxBlue()
+        {
+            ulong z11 = 0;
+            int i = 255;
+            while (i >= 0) 
+            {
+                z11 += arrBlue[i];
+                if (z11 >= Threshold)
+                {
+                    newMaxB = (ushort)i;
+                    break;
+                }
+                i--;
+            }
+        }
+    }
+}
