@@ -25,11 +25,11 @@ namespace ColorRestorer_implementation______
         public void FindMinRed()
         {
             // The total is a ulong, so 256 ushort counts cannot overflow it.
-            ulong z1 = 0;
+            ulong total = 0;
             for (int i = 0; i <= 255;i++)
             {
-                z1 += arrRed[i];
-                if (z1 >= Threshold) 
+                total += arrRed[i];
+                if (total >= Threshold) 
                 {
                     newMinR = (ushort)i;
                     break;
@@ -46,12 +46,12 @@ namespace ColorRestorer_implementation______
         /// </summary>
         public void FindMaxRed()
         {
-            ulong z3 = 0;
+            ulong total = 0;
             int i = 255;
             while (i >= 0) 
             {
-                z3 += arrRed[i];
-                if (z3 >= Threshold)
+                total += arrRed[i];
+                if (total >= Threshold)
                 {
                     newMaxR = (ushort)i;
                     break;
@@ -68,11 +68,11 @@ namespace ColorRestorer_implementation______
         /// </summary>
         public void FindMinGreen()
         {
-            ulong z5 = 0;
+            ulong total = 0;
             for (int i = 0; i <= 255;i++)
             {
-                z5 += arrGreen[i];
-                if (z5 >= Threshold) 
+                total += arrGreen[i];
+                if (total >= Threshold) 
                 {
                     newMinG = (ushort)i;
                     break;
@@ -88,12 +88,12 @@ namespace ColorRestorer_implementation______
         /// </summary>
         public void FindMaxGreen()
         {
-            ulong z7 = 0;
+            ulong total = 0;
             int i = 255;
             while (i >= 0) 
             {
-                z7 += arrGreen[i];
-                if (z7 >= Threshold)
+                total += arrGreen[i];
+                if (total >= Threshold)
                 {
                     newMaxG = (ushort)i;
                     break;
@@ -110,11 +110,11 @@ namespace ColorRestorer_implementation______
         /// </summary>
         public void FindMinBlue()
         {
-            ulong z9 = 0;
+            ulong total = 0;
             for (int i = 0; i <= 255;i++)
             {
-                z9 += arrBlue[i];
-                if (z9 >= Threshold) 
+                total += arrBlue[i];
+                if (total >= Threshold) 
                 {
                     newMinB = (ushort)i;
                     break;
@@ -130,12 +130,12 @@ namespace ColorRestorer_implementation______
         /// </summary>
         public void FindMaxBlue()
         {
-            ulong z11 = 0;
+            ulong total = 0;
             int i = 255;
             while (i >= 0) 
             {
-                z11 += arrBlue[i];
-                if (z11 >= Threshold)
+                total += arrBlue[i];
+                if (total >= Threshold)
                 {
                     newMaxB = (ushort)i;
                     break;
