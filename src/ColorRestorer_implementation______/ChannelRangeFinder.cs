@@ -38,7 +38,6 @@ namespace ColorRestorer_implementation______
         }
         public void ResetMinRed()
         {
-            ulong z2 = 0;
         }
         /// <summary>
         /// Mirrors FindMinRed but scans from 255 down, so it finds the brightest level whose tail
@@ -61,7 +60,6 @@ namespace ColorRestorer_implementation______
         }
         public void ResetMaxRed()
         {
-            ulong z4 = 0;
         }
         /// <summary>
         /// Uses the same rule as FindMinRed, applied to arrGreen.
@@ -81,7 +79,6 @@ namespace ColorRestorer_implementation______
         }
         public void ResetMinGreen()
         {
-            ulong z6 = 0;
         }
         /// <summary>
         /// Uses the same downward scan as FindMaxRed, applied to arrGreen.
@@ -103,7 +100,6 @@ namespace ColorRestorer_implementation______
         }
         public void ResetMaxGreen()
         {
-            ulong z8 = 0;
         }
         /// <summary>
         /// Uses the same rule as FindMinRed, applied to arrBlue.
@@ -123,7 +119,6 @@ namespace ColorRestorer_implementation______
         }
         public void ResetMinBlue()
         {
-            ulong z10 = 0;
         }
         /// <summary>
         /// Uses the same downward scan as FindMaxRed, applied to arrBlue.
