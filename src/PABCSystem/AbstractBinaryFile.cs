@@ -49,15 +49,11 @@ namespace PABCSystem
         /// </summary>
         public string Name()
         {
-            string Result = "";
-Result  = FileDetails.Name;
-            return Result;
+            return FileDetails.Name;
         }
         public string FullName()
         {
-            string Result = "";
-Result  = FileDetails.FullName;
-            return Result;
+            return FileDetails.FullName;
         }
     }
 }

@@ -17,9 +17,7 @@ namespace PABCSystem
         /// </summary>
         public override string ToString()
         {
-            string Result = "";
-Result  = "file";
-            return Result;
+            return "file";
         }
         public long FilePos()
         {

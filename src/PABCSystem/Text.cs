@@ -28,9 +28,7 @@ namespace PABCSystem
         }
         public string ReadString()
         {
-            string Result = "";
-Result  = PABCSystem.ReadString(this);
-            return Result;
+            return PABCSystem.ReadString(this);
         }
         public bool ReadBoolean()
         {
@@ -50,9 +48,7 @@ Result  = PABCSystem.ReadString(this);
         }
         public string ReadlnString()
         {
-            string Result = "";
-Result  = PABCSystem.ReadlnString(this);
-            return Result;
+            return PABCSystem.ReadlnString(this);
         }
         public bool ReadlnBoolean()
         {
@@ -107,15 +103,11 @@ Result  = PABCSystem.ReadlnString(this);
         /// </summary>
         public string Name()
         {
-            string Result = "";
-Result  = FileDetails.Name;
-            return Result;
+            return FileDetails.Name;
         }
         public string FullName()
         {
-            string Result = "";
-Result  = FileDetails.FullName;
-            return Result;
+            return FileDetails.FullName;
         }
         /// <summary>
         /// Reads straight from Reader rather than going through a PABCSystem routine, so Reader
@@ -123,9 +115,7 @@ Result  = FileDetails.FullName;
         /// </summary>
         public string ReadToEnd()
         {
-            string Result = "";
-Result  = Reader.ReadToEnd();
-            return Result;
+            return Reader.ReadToEnd();
         }
         public void Reset()
         {
