@@ -54,7 +54,7 @@ namespace ColorRestorer
                 var range = new RangeResult
                 {
                     ImageBitmap = image.ImageBitmap,
-                    BW_BD = target.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb),
+                    TargetBitmap = target.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb),
                     Width = source.Width,
                     newMinR = finder.newMinR,
                     newMaxR = finder.newMaxR,
@@ -65,7 +65,7 @@ namespace ColorRestorer
                 };
                 Stretch(range);
                 source.UnlockBits(range.ImageBitmap);
-                target.UnlockBits(range.BW_BD);
+                target.UnlockBits(range.TargetBitmap);
                 target.Save(args[1], ImageFormat.Png);
                 Console.WriteLine("R {0}..{1} G {2}..{3} B {4}..{5}", range.newMinR, range.newMaxR,
                     range.newMinG, range.newMaxG, range.newMinB, range.newMaxB);
@@ -116,7 +116,7 @@ namespace ColorRestorer
                     if (max[c] > min[c])
                         row[i] = (byte)Math.Max(0, Math.Min(255, (row[i] - min[c]) * 255 / (max[c] - min[c])));
                 }
-                Marshal.Copy(row, 0, range.BW_BD.Scan0 + y * range.BW_BD.Stride, row.Length);
+                Marshal.Copy(row, 0, range.TargetBitmap.Scan0 + y * range.TargetBitmap.Stride, row.Length);
             }
         }
     }

@@ -6,7 +6,7 @@ namespace ColorRestorer_implementation______
     public class RangeResult
     {
         public System.Drawing.Imaging.BitmapData ImageBitmap;
-        public System.Drawing.Imaging.BitmapData BW_BD;
+        public System.Drawing.Imaging.BitmapData TargetBitmap;
         public int Width;
         public ushort newMinB;
         public ushort newMaxB;
